@@ -9,7 +9,7 @@ public class Imagem : MonoBehaviour {
 
 	private string url;
 
-	public Imagem() {
+	void Awake() {
 		//initialize attributes
 
 		canvasContainer = new GameObject ();
@@ -44,6 +44,7 @@ public class Imagem : MonoBehaviour {
 
 			// The texture is only read after the download has finished.
 			yield return www;
+			var texture = www.texture;
 			RectTransform imgRect = img.GetComponent<RectTransform>();
 
 			//calculate the scale
@@ -51,20 +52,20 @@ public class Imagem : MonoBehaviour {
 			// Landscape pictures are fitted to target_w and the rest to target_h, keeping
 			// proportions. For example, with the default 4 a 200x100 texture gets 4 x 2. A texture
 			// with zero height or width would divide by zero here.
-			if (www.texture.width > www.texture.height) {
+			if (texture.width > texture.height) {
 				width = target_w;
-				height = target_w * www.texture.height / www.texture.width;
+				height = target_w * texture.height / texture.width;
 			} else {
 				height = target_h;
-				width = target_h * www.texture.width  / www.texture.height;
+				width = target_h * texture.width  / texture.height;
 			}
 			Debug.Log ("DEBUG PONTO LOG");
 			Debug.Log (width);
 			Debug.Log (height);
 			Debug.Log (width/height);
-			Debug.Log ((float)www.texture.width);
+			Debug.Log ((float)texture.width);
 			Debug.Log ((float)www.texture.height);
-			Debug.Log ((float)www.texture.width/(float)www.texture.height);
+			Debug.Log ((float)texture.width/(float)texture.height);
 			imgRect.sizeDelta = new Vector2(width, height);
 
 			//make it a child within canvasContainer
@@ -76,7 +77,7 @@ public class Imagem : MonoBehaviour {
 			imgRect.rotation = Quaternion.LookRotation(Camera.main.transform.forward);
 
 			img.GetComponent<RawImage> ().enabled = true;
-			img.GetComponent<RawImage> ().texture = www.texture;
+			img.GetComponent<RawImage> ().texture = texture;
 		}
 	}
 

@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity members that the script calls; nothing is drawn.
 // WWW reads the URL and SkiaSharp decodes the picture for its size.
 using System.Collections;
+using System.Reflection;
 using SkiaSharp;
 
 namespace UnityEngine {
@@ -21,6 +22,7 @@ namespace UnityEngine {
 			var component = new T { gameObject = this };
 			components.Insert(0, component);
 			if (component is Transform t) transform = t;
+			component.GetType().GetMethod("Awake", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
 			return component;
 		}
 
@@ -51,13 +53,9 @@ namespace UnityEngine {
 		public Vector2 sizeDelta;
 	}
 
-	public record struct Vector2(float x, float y) {
-		public override string ToString() => $"({x}, {y})";
-	}
+	public record struct Vector2(float x, float y);
 
-	public record struct Vector3(float x, float y, float z) {
-		public override string ToString() => $"({x}, {y}, {z})";
-	}
+	public record struct Vector3(float x, float y, float z);
 
 	public record struct Quaternion(Vector3 forward) {
 		public static Quaternion LookRotation(Vector3 forward) => new(forward);
