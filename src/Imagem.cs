@@ -65,7 +65,7 @@ public class Imagem : MonoBehaviour {
 			Debug.Log (width/height);
 			Debug.Log ((float)texture.width);
 			Debug.Log ((float)www.texture.height);
-			Debug.Log ((float)texture.width/(float)texture.height);
+			Debug.Log ((float)texture.width/texture.height);
 			imgRect.sizeDelta = new Vector2(width, height);
 
 			//make it a child within canvasContainer
